@@ -271,12 +271,12 @@ namespace ShaftModelingTool
 
         }
 
-        private SxModel GetActiveModel()
+        internal SxModel GetActiveModel()
         {
             return SxModel.getActive();
         }
 
-        private string GetActiveWF()
+        internal string GetActiveWF()
         {
             SxWF wf = SxWF.getActive();
             // Null when no window is active; GetSegList then receives null as the name.
@@ -287,7 +287,7 @@ namespace ShaftModelingTool
             return inf.name;
         }
 
-        private SxEntSeg[] GetSegList(string wfName, SxModel model)
+        internal SxEntSeg[] GetSegList(string wfName, SxModel model)
         {
             SxWF wf = model.getWF(wfName);
             return wf.getSegList(0, 0, true, true);
