@@ -254,7 +254,7 @@ namespace ShaftModelingTool
                 ";SOLID",
                 $"@PICKID ID {ID} IDEND",
                 "@GO",
-                "SHORI / 0/",
+                ".SHORI / 0/",
                 ";GXDMY"
             };
 

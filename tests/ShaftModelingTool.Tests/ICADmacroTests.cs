@@ -44,6 +44,15 @@ namespace ShaftModelingTool.Tests
         }
 
         [Fact]
+        public void SolidationSendsItsProcessingOptionAsAParameter()
+        {
+            ICADmacro macro = new ICADmacro();
+            sxnet.SxEntSeg shaft = macro.GetSegList(macro.GetActiveWF(), macro.GetActiveModel())[0];
+
+            Assert.Contains("  .SHORI / 0/", Capture(() => macro.Solidation(shaft)));
+        }
+
+        [Fact]
         public void PadRightToBytesPadsAndCutsByShiftJisBytes()
         {
             Encoding shiftJis = Encoding.GetEncoding("shift_jis");
