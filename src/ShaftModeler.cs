@@ -561,14 +561,14 @@ namespace ShaftModelingTool
                 //直径参照
                 List<string> machinePartParameter = CSVFinder.FindCSVParameter(cylRad * 2, csvfilePath);
                 if (machinePartParameter == null || machinePartParameter.Count < 2) return 2; // 参照エラー
-                if (!double.TryParse(machinePartParameter[0], out double keySlotRadius)) return 2; // 参照エラー
-                if (!double.TryParse(machinePartParameter[1], out double keySlotLength)) return 2; // 参照エラー
-                if (keySlotRadius == 0 || keySlotLength == 0) return 3; // 入力値エラー
+                if (!double.TryParse(machinePartParameter[0], out double stepGrooveDepth)) return 2; // 参照エラー
+                if (!double.TryParse(machinePartParameter[1], out double stepGrooveLength)) return 2; // 参照エラー
+                if (stepGrooveDepth == 0 || stepGrooveLength == 0) return 3; // 入力値エラー
 
-                SxEntSeg cylGrooveStepCylinder = SxEntSeg.createCylinder3D(intersectionOgee, cylRad * 2, keySlotLength, cylGrooveVecZ, cylGrooveVecX);
+                SxEntSeg cylGrooveStepCylinder = SxEntSeg.createCylinder3D(intersectionOgee, cylRad * 2, stepGrooveLength, cylGrooveVecZ, cylGrooveVecX);
                 // Inner size is column 0 and outer size is the shaft diameter. The difference is
                 // cut from the shaft after Solidation, as in clipGrooveGeneration.
-                SxEntSeg cylGrooveCurveCylinder = SxEntSeg.createCylinder3D(intersectionOgee, keySlotRadius, keySlotLength, cylGrooveVecZ, cylGrooveVecX);
+                SxEntSeg cylGrooveCurveCylinder = SxEntSeg.createCylinder3D(intersectionOgee, stepGrooveDepth, stepGrooveLength, cylGrooveVecZ, cylGrooveVecX);
                 SxEntSeg[] cutCylOgee = { cylGrooveCurveCylinder };
                 SxEntSeg mergeCylOgee = cylGrooveStepCylinder.execBoolean(cutCylOgee, 2);
 
@@ -576,9 +576,9 @@ namespace ShaftModelingTool
 
                 mergeCylOgee = macro.Solidation(mergeCylOgee);
 
-                SxEntSeg[] combineShafrOgee = { mergeCylOgee };
+                SxEntSeg[] combineShaftOgee = { mergeCylOgee };
 
-                target = target.execBoolean(combineShafrOgee, 2);
+                target = target.execBoolean(combineShaftOgee, 2);
 
                 ResetCylinder(intersectionOgee);
 
