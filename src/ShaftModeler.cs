@@ -134,10 +134,10 @@ namespace ShaftModelingTool
                     System.Windows.Forms.MessageBoxIcon.Information);
                     clipICDDir = Path.Combine(SxFileMachinePart.getDirJis(), "3D", "09_止め輪", "Ｃ形止め輪", "軸用", "軸用@3D(1).icd");
                 }
-                SxFileMachinePart clipKeySlotParameterized = new SxFileMachinePart(clipICDDir);
+                SxFileMachinePart clipParameterized = new SxFileMachinePart(clipICDDir);
 
                 //止め輪配置
-                clipKeySlotParameterized.open(1, clipPartsNumber, intersectionClip, cylGrooveVecY, cylGrooveVecX, false);
+                clipParameterized.open(1, clipPartsNumber, intersectionClip, cylGrooveVecY, cylGrooveVecX, false);
 
                 ResetCylinder(intersectionClip);
 
@@ -203,10 +203,10 @@ namespace ShaftModelingTool
                     System.Windows.Forms.MessageBoxIcon.Information);
                     clipICDDir = Path.Combine(SxFileMachinePart.getDirJis(), "3D", "09_止め輪", "Ｅ形止め輪", "Ｅ形止め輪@3D(1).icd");
                 }
-                SxFileMachinePart clipKeySlotParameterized = new SxFileMachinePart(clipICDDir);
+                SxFileMachinePart clipParameterized = new SxFileMachinePart(clipICDDir);
 
                 //止め輪配置
-                clipKeySlotParameterized.open(1, clipPartsNumber, intersectionClip, cylGrooveVecY, cylGrooveVecX, false);
+                clipParameterized.open(1, clipPartsNumber, intersectionClip, cylGrooveVecY, cylGrooveVecX, false);
 
                 ResetCylinder(intersectionClip);
 
@@ -388,7 +388,7 @@ namespace ShaftModelingTool
                     System.Windows.Forms.MessageBoxIcon.Information);
                     icdDirTapBlind = Path.Combine(SxFileMachinePart.getDirJis(), "3D", "04_ねじ穴", "タップ穴(下穴連動)", "タップ穴(下穴連動)@3D.icd");
                 }
-                SxFileMachinePart keySlotParameterized = new SxFileMachinePart(icdDirTapBlind);
+                SxFileMachinePart tapBlindParameterized = new SxFileMachinePart(icdDirTapBlind);
 
                 //V12以上かつ契約Lv3以上は穴を開けずとも配置できる
                 SxInfSys inf = SxSys.getInf();
@@ -398,7 +398,7 @@ namespace ShaftModelingTool
                 if (inf.version >= 8 && inf.level >= 3)
                 {
                     // 配置失敗時は無視する
-                    PlaceParametricPart(keySlotParameterized, 1, partsNumberTap, intersection, endFaceVecZ1, endFaceVecX2);
+                    PlaceParametricPart(tapBlindParameterized, 1, partsNumberTap, intersection, endFaceVecZ1, endFaceVecX2);
                 }
                 else
                 {
@@ -412,7 +412,7 @@ namespace ShaftModelingTool
                     target = target.execBoolean(cutShaftTap, 1);
 
                     // 配置失敗時は無視する
-                    PlaceParametricPart(keySlotParameterized, 0, partsNumberTap, intersection, endFaceVecZ1, endFaceVecX2);
+                    PlaceParametricPart(tapBlindParameterized, 0, partsNumberTap, intersection, endFaceVecZ1, endFaceVecX2);
                     ResetCylinder(intersection);
                 }
 
