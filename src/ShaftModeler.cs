@@ -228,12 +228,12 @@ namespace ShaftModelingTool
                 //直径参照
                 List<string> machinePartParameter = CSVFinder.FindCSVParameter(cylRad * 2, csvfilePath);
                 if (machinePartParameter == null || machinePartParameter.Count < 3) return 2; // 参照エラー
-                if (!double.TryParse(machinePartParameter[0], out double keySlotRadius)) return 2; // 参照エラー
+                if (!double.TryParse(machinePartParameter[0], out double keySlotDepth)) return 2; // 参照エラー
                 if (!double.TryParse(machinePartParameter[1], out double keySlotWidth)) return 2; // 参照エラー
                 if (!double.TryParse(machinePartParameter[2], out double keySlotLength)) return 2; // 参照エラー
                 // All three columns must be non-zero. Column 0 acts as the slot depth, 1 as its
                 // width and 2 as its length.
-                if (keySlotRadius == 0 || keySlotWidth == 0 || keySlotLength == 0) return 3; // 入力値エラー
+                if (keySlotDepth == 0 || keySlotWidth == 0 || keySlotLength == 0) return 3; // 入力値エラー
 
                 //キー溝用ブロックの位置、面名称を作成
                 SxVec endFaceVecX1 = endFaceVecX;
@@ -242,9 +242,9 @@ namespace ShaftModelingTool
                 // along X2. This centers the block on the slot line, and its column-0 height
                 // reaches cylRad. Example: cylRad 15, depth 4 and width 5 give offsets 11 and
                 // -2.5.
-                SxPos intersection = new SxPos(position.x + endFaceVecX1.x * (cylRad - keySlotRadius) - endFaceVecX2.x * (keySlotWidth / 2), position.y + endFaceVecX1.y * (cylRad - keySlotRadius) - endFaceVecX2.y * (keySlotWidth / 2), position.z + endFaceVecX1.z * (cylRad - keySlotRadius) - endFaceVecX2.z * (keySlotWidth / 2));
+                SxPos intersection = new SxPos(position.x + endFaceVecX1.x * (cylRad - keySlotDepth) - endFaceVecX2.x * (keySlotWidth / 2), position.y + endFaceVecX1.y * (cylRad - keySlotDepth) - endFaceVecX2.y * (keySlotWidth / 2), position.z + endFaceVecX1.z * (cylRad - keySlotDepth) - endFaceVecX2.z * (keySlotWidth / 2));
                 //キー溝用ブロック作成
-                SxEntSeg keySlotBlock = SxEntSeg.createBlock3D(intersection, keySlotWidth, keySlotLength, keySlotRadius, endFaceVecX1, endFaceVecX2);
+                SxEntSeg keySlotBlock = SxEntSeg.createBlock3D(intersection, keySlotWidth, keySlotLength, keySlotDepth, endFaceVecX1, endFaceVecX2);
                 SxEdge[] edge = keySlotBlock.getEdgeList();
 
                 //両球の位置で召喚したエッジをR指定
@@ -286,9 +286,9 @@ namespace ShaftModelingTool
                 //直径参照
                 List<string> machinePartParameter = CSVFinder.FindCSVParameter(cylRad * 2, csvfilePath);
                 if (machinePartParameter == null || machinePartParameter.Count < 2) return 2; // 参照エラー
-                if (!double.TryParse(machinePartParameter[0], out double singleFlatRadius)) return 2; // 参照エラー
+                if (!double.TryParse(machinePartParameter[0], out double singleFlatDepth)) return 2; // 参照エラー
                 if (!double.TryParse(machinePartParameter[1], out double singleFlatLength)) return 2; // 参照エラー
-                if (singleFlatRadius == 0 || singleFlatLength == 0) return 3; // 入力値エラー
+                if (singleFlatDepth == 0 || singleFlatLength == 0) return 3; // 入力値エラー
 
                 //1面用ブロックの位置、面名称を作成
                 SxVec endFaceVecX1 = endFaceVecX;
@@ -297,9 +297,9 @@ namespace ShaftModelingTool
                 // 2 * cylRad wide, so it spans the whole shaft and removes a layer column 0 thick.
                 // Example: cylRad 10 with column 0 of 1.5 puts the corner at 8.5 and -10, with a
                 // block 20 wide.
-                SxPos intersection = new SxPos(position.x + endFaceVecX1.x * (cylRad - singleFlatRadius) - endFaceVecX2.x * cylRad, position.y + endFaceVecX1.y * (cylRad - singleFlatRadius) - endFaceVecX2.y * cylRad, position.z + endFaceVecX1.z * (cylRad - singleFlatRadius) - endFaceVecX2.z * cylRad);
+                SxPos intersection = new SxPos(position.x + endFaceVecX1.x * (cylRad - singleFlatDepth) - endFaceVecX2.x * cylRad, position.y + endFaceVecX1.y * (cylRad - singleFlatDepth) - endFaceVecX2.y * cylRad, position.z + endFaceVecX1.z * (cylRad - singleFlatDepth) - endFaceVecX2.z * cylRad);
                 //1面用ブロック作成
-                SxEntSeg singleFlatBlock = SxEntSeg.createBlock3D(intersection, cylRad * 2, singleFlatLength, singleFlatRadius, endFaceVecX1, endFaceVecX2);
+                SxEntSeg singleFlatBlock = SxEntSeg.createBlock3D(intersection, cylRad * 2, singleFlatLength, singleFlatDepth, endFaceVecX1, endFaceVecX2);
                 SxEntSeg[] cutShaftSingleFlat = { singleFlatBlock };
                 target = target.execBoolean(cutShaftSingleFlat, 2);
 
@@ -324,9 +324,9 @@ namespace ShaftModelingTool
                 //直径参照
                 List<string> machinePartParameter = CSVFinder.FindCSVParameter(cylRad * 2, csvfilePath);
                 if (machinePartParameter == null || machinePartParameter.Count < 2) return 2; // 参照エラー
-                if (!double.TryParse(machinePartParameter[0], out double wrenchFlatsRadius)) return 2; // 参照エラー
+                if (!double.TryParse(machinePartParameter[0], out double wrenchFlatsWidth)) return 2; // 参照エラー
                 if (!double.TryParse(machinePartParameter[1], out double wrenchFlatsLength)) return 2; // 参照エラー
-                if (wrenchFlatsRadius == 0 || wrenchFlatsLength == 0) return 3; // 入力値エラー
+                if (wrenchFlatsWidth == 0 || wrenchFlatsLength == 0) return 3; // 入力値エラー
 
                 //2面用ブロックの位置、面名称を作成
                 SxVec endFaceVecX1 = endFaceVecX;
@@ -336,10 +336,10 @@ namespace ShaftModelingTool
                 // -column 0 / 2, the other from column 0 / 2 to cylRad. Column 0 is the distance
                 // left across the flats. Example: cylRad 10 with column 0 of 17 gives blocks 1.5
                 // wide at -10..-8.5 and 8.5..10.
-                SxPos intersection2 = new SxPos(position.x - endFaceVecX1.x * cylRad + endFaceVecX2.x * (wrenchFlatsRadius / 2), position.y - endFaceVecX1.y * cylRad + endFaceVecX2.y * (wrenchFlatsRadius / 2), position.z - endFaceVecX1.z * cylRad + endFaceVecX2.z * (wrenchFlatsRadius / 2));
+                SxPos intersection2 = new SxPos(position.x - endFaceVecX1.x * cylRad + endFaceVecX2.x * (wrenchFlatsWidth / 2), position.y - endFaceVecX1.y * cylRad + endFaceVecX2.y * (wrenchFlatsWidth / 2), position.z - endFaceVecX1.z * cylRad + endFaceVecX2.z * (wrenchFlatsWidth / 2));
                 //2面用ブロック作成
-                SxEntSeg wrenchFlatsBlock = SxEntSeg.createBlock3D(intersection1, cylRad - wrenchFlatsRadius / 2, wrenchFlatsLength, cylRad * 2, endFaceVecX1, endFaceVecX2);
-                SxEntSeg wrenchFlatsBlock2 = SxEntSeg.createBlock3D(intersection2, cylRad - wrenchFlatsRadius / 2, wrenchFlatsLength, cylRad * 2, endFaceVecX1, endFaceVecX2);
+                SxEntSeg wrenchFlatsBlock = SxEntSeg.createBlock3D(intersection1, cylRad - wrenchFlatsWidth / 2, wrenchFlatsLength, cylRad * 2, endFaceVecX1, endFaceVecX2);
+                SxEntSeg wrenchFlatsBlock2 = SxEntSeg.createBlock3D(intersection2, cylRad - wrenchFlatsWidth / 2, wrenchFlatsLength, cylRad * 2, endFaceVecX1, endFaceVecX2);
                 SxEntSeg[] cutShaftWrenchFlats = { wrenchFlatsBlock, wrenchFlatsBlock2 };
                 // Both blocks are subtracted in one boolean call.
                 target = target.execBoolean(cutShaftWrenchFlats, 2);
