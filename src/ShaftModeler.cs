@@ -403,11 +403,11 @@ namespace ShaftModelingTool
                 else
                 {
                     //ねじ穴円柱用ブロック作成&穴あけ
-                    SxVec inverzed = VectorCalculation.InvertVector(endFaceVecX1);
+                    SxVec inverted = VectorCalculation.InvertVector(endFaceVecX1);
                     // The hole has size cylRad * 0.1 and runs cylRad from the surface toward the
                     // axis, so the blind hole ends at the center. Example: cylRad 10 gives size 1
                     // and depth 10.
-                    SxEntSeg cylinderTap = SxEntSeg.createCylinder3D(intersection, cylRad * 0.1, cylRad, inverzed, endFaceVecX2);
+                    SxEntSeg cylinderTap = SxEntSeg.createCylinder3D(intersection, cylRad * 0.1, cylRad, inverted, endFaceVecX2);
                     SxEntSeg[] cutShaftTap = { cylinderTap };
                     target = target.execBoolean(cutShaftTap, 1);
 
@@ -500,13 +500,13 @@ namespace ShaftModelingTool
                     // New path: the point is offset -cylRad along X2, and the frame comes from Z
                     // and X. The old path below uses +cylRad along X with Z and X2, so the two
                     // paths place at different points and frames.
-                    SxPos intersectionNEW = new SxPos(position.x - (endFaceVecX2.x) * (cylRad), position.y - (endFaceVecX2.y) * (cylRad), position.z - (endFaceVecX2.z) * (cylRad));
+                    SxPos intersectionNew = new SxPos(position.x - (endFaceVecX2.x) * (cylRad), position.y - (endFaceVecX2.y) * (cylRad), position.z - (endFaceVecX2.z) * (cylRad));
 
                     // 配置失敗時は無視する
                     try
                     {
-                        ICADmacro macro1 = new ICADmacro();
-                        macro1.TapPlace(tapThroughDir, tapThroughDrawing, tapThroughPlacement, tapPatterns, diameter, radius, depth, intersectionNEW, endFaceVecZ, endFaceVecX1);
+                        ICADmacro macro = new ICADmacro();
+                        macro.TapPlace(tapThroughDir, tapThroughDrawing, tapThroughPlacement, tapPatterns, diameter, radius, depth, intersectionNew, endFaceVecZ, endFaceVecX1);
                     }
                     catch (SxException)
                     {
@@ -519,18 +519,18 @@ namespace ShaftModelingTool
                 else //旧バージョンは穴あけ後にマクロで配置する
                 {
                     SxPos intersection = new SxPos(position.x + endFaceVecX1.x * cylRad, position.y + endFaceVecX1.y * cylRad, position.z + endFaceVecX1.z * cylRad);
-                    SxVec inverzed = VectorCalculation.InvertVector(endFaceVecX1);
+                    SxVec inverted = VectorCalculation.InvertVector(endFaceVecX1);
 
                     //ねじ穴の穴あけ
-                    SxEntSeg cylinderTap = SxEntSeg.createCylinder3D(intersection, cylRad * 0.1, cylRad * 2, inverzed, endFaceVecX2);
+                    SxEntSeg cylinderTap = SxEntSeg.createCylinder3D(intersection, cylRad * 0.1, cylRad * 2, inverted, endFaceVecX2);
                     SxEntSeg[] cutShaftTap = { cylinderTap };
                     target = target.execBoolean(cutShaftTap, 1);
 
                     // 配置失敗時は無視する
                     try
                     {
-                        ICADmacro macro1 = new ICADmacro();
-                        macro1.TapPlaceForOldVer(tapThroughDir, tapThroughDrawing, tapThroughPlacement, tapPatterns, diameter, radius, depth, intersection, endFaceVecZ, endFaceVecX2);
+                        ICADmacro macro = new ICADmacro();
+                        macro.TapPlaceForOldVer(tapThroughDir, tapThroughDrawing, tapThroughPlacement, tapPatterns, diameter, radius, depth, intersection, endFaceVecZ, endFaceVecX2);
                     }
                     catch (SxException)
                     {
@@ -603,20 +603,20 @@ namespace ShaftModelingTool
         {
             // Creates a 10 by 10 cylinder at the point along global Y and deletes it straight
             // away.
-            SxVec initiazevecZ = new SxVec(0, 1, 0);
-            SxVec initiazevecX = new SxVec(1, 0, 0);
-            SxEntSeg initiazeBlock = SxEntSeg.createCylinder3D(posi, 10, 10, initiazevecZ, initiazevecX);
-            initiazeBlock.delete();
+            SxVec initializeVecZ = new SxVec(0, 1, 0);
+            SxVec initializeVecX = new SxVec(1, 0, 0);
+            SxEntSeg initializeCylinder = SxEntSeg.createCylinder3D(posi, 10, 10, initializeVecZ, initializeVecX);
+            initializeCylinder.delete();
         }
 
         //上記csvファイル参照で使用する際にブロック削除するメソッド
         public static void ResetBlock(SxPos posi)
         {
-            SxVec initiazevecZ = new SxVec(0, 1, 0);
-            SxVec initiazevecX = new SxVec(1, 0, 0);
+            SxVec initializeVecZ = new SxVec(0, 1, 0);
+            SxVec initializeVecX = new SxVec(1, 0, 0);
             // Same as ResetCylinder, but with a 30 by 20 by 10 block.
-            SxEntSeg initiazeBlock = SxEntSeg.createBlock3D(posi, 30, 20, 10, initiazevecZ, initiazevecX);
-            initiazeBlock.delete();
+            SxEntSeg initializeBlock = SxEntSeg.createBlock3D(posi, 30, 20, 10, initializeVecZ, initializeVecX);
+            initializeBlock.delete();
         }
         /// <summary>
         /// Set on the first call and never cleared, including when it holds the fallback. Later
